@@ -330,7 +330,6 @@ namespace ElviNor.XDataToOutline
 		}
 		private Button _CMD_BlRefToXDATA_AUTO;
 
-		[System.Diagnostics.DebuggerNonUserCode()]
 		private static System.Collections.Generic.List<System.WeakReference> __ENCList = new System.Collections.Generic.List<System.WeakReference>();
 	}
 }
