@@ -66,7 +66,7 @@ namespace ElviNor.XDataToOutline.Tests
 			StringAssert.Contains("CONTRACT_OWNER", tmp_Form.Controls.Find("TXT_Description", true).Single().Text);
 			LoadMain.Commands.ElviNor_ShowForm_XD();
 			Assert.AreSame(tmp_Form, openForm());
-			tmp_Form.Close();
+			button("CMD_OK").PerformClick();
 			LoadMain.Commands.ElviNor_ShowForm_XD();
 			Assert.AreNotSame(tmp_Form, openForm());
 		}

@@ -250,7 +250,16 @@ namespace ElviNor.XDataToOutline
 			[DebuggerNonUserCode()]
 			get { return _CMD_OK; }
 			[MethodImpl(MethodImplOptions.Synchronized), DebuggerNonUserCode()]
-			set { _CMD_OK = value; }
+			set {
+				EventHandler value_Click = CMD_OK_Click;
+				if (_CMD_OK != null) {
+					_CMD_OK.Click -= value_Click;
+				}
+				_CMD_OK = value;
+				if (_CMD_OK != null) {
+					_CMD_OK.Click += value_Click;
+				}
+			}
 		}
 		private Button _CMD_OK;
 		internal virtual Panel PAN_Description {

@@ -342,6 +342,11 @@ namespace ElviNor.XDataToOutline
 			Show();
 		}
 
+		private void CMD_OK_Click(System.Object sender, EventArgs e)
+		{
+			Close();
+		}
+
 		//===========================================================
 		// Selektionroutinen
 		//===========================================================
