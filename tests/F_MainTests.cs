@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.ApplicationServices;
@@ -30,13 +32,27 @@ namespace ElviNor.XDataToOutline.Tests
 			return (Button)openForm().Controls.Find(pName, true).Single();
 		}
 
-		//clicks the tool's button with the answers as input and returns the lines of the saved drawing
+		//the texts of the message boxes that the last tool showed
+		private static readonly List<string> pMessages = new List<string>();
+
+		//clicks the tool's button with the answers as input and returns the lines of the saved drawing;
+		//a message box that the tool shows is closed and its text kept
 		private static string[] runTool(string pDrawing, string pButton, string pAnswers)
 		{
 			Document tmp_Doc = openDrawing(pDrawing);
 			LoadMain.Commands.ElviNor_ShowForm_XD();
 			Console.SetIn(new StringReader(pAnswers));
-			button(pButton).PerformClick();
+			pMessages.Clear();
+			using (var tmp_Timer = new Timer { Interval = 100 }) {
+				tmp_Timer.Tick += (s, e) => {
+					foreach (Form tmp_Box in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => !(f is F_Main)).ToList()) {
+						pMessages.Add((string)tmp_Box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tmp_Box));
+						tmp_Box.Close();
+					}
+				};
+				tmp_Timer.Start();
+				button(pButton).PerformClick();
+			}
 			tmp_Doc.Database.SaveAs(tmp_Doc.Name);
 			return File.ReadAllLines(tmp_Doc.Name);
 		}
@@ -112,6 +128,7 @@ namespace ElviNor.XDataToOutline.Tests
 			var tmp_Handle = new Regex(";[0-9A-F]+;");
 			CollectionAssert.AreEquivalent(new[] { "LINE;3;20,20;10,10", "LINE;3;60,60;0,0", "CIRCLE;1;500,500;5" },
 				tmp_Lines.Where(l => l.StartsWith("LINE;") || l.StartsWith("CIRCLE;")).Select(l => tmp_Handle.Replace(l, ";", 1)));
+			StringAssert.Contains("Curve is not closed (Handle: &h43)", pMessages.Single());
 		}
 	}
 }

@@ -113,7 +113,7 @@ namespace ElviNor.XDataToOutline
 				}
 			}
 			//===========================================================
-			if (!is_tool_activ && pErrMsgStr.Trim().Length > 0)
+			if (pErrMsgStr.Trim().Length > 0)
 				Interaction.MsgBox("Errors occured: \r\n" + pErrMsgStr, MsgBoxStyle.OkOnly);
 			Show();
 		}
@@ -188,7 +188,7 @@ namespace ElviNor.XDataToOutline
 				}
 			}
 			//===========================================================
-			if (!is_tool_activ && pErrMsgStr.Trim().Length > 0)
+			if (pErrMsgStr.Trim().Length > 0)
 				Interaction.MsgBox("Errors occured: \r\n" + pErrMsgStr, MsgBoxStyle.OkOnly);
 			Show();
 		}
@@ -303,6 +303,7 @@ namespace ElviNor.XDataToOutline
 							tmp_MPolyg.Dispose();
 							tmp_MPolyg = null;
 						}
+						tmp_Region.Dispose();
 					}
 					if (lstBlRefs.Count > 0) {
 						foreach (var tmp_BlRef in lstBlRefs)
@@ -337,7 +338,7 @@ namespace ElviNor.XDataToOutline
 				}
 			}
 			//===========================================================
-			if (!is_tool_activ && pErrMsgStr.Trim().Length > 0)
+			if (pErrMsgStr.Trim().Length > 0)
 				Interaction.MsgBox("Errors occured: \r\n" + pErrMsgStr, MsgBoxStyle.OkOnly);
 			Show();
 		}
