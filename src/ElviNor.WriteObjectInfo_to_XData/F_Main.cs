@@ -60,18 +60,18 @@ namespace ElviNor.XDataToOutline
 					Editor tmp_Ed;
 					if (is_tool_activ) {
 						tmp_Ed = AcadDoc.Editor;
-						var calletot_getTextObj = this.getTextObj(ref tmp_Ed, "Select 1st TextObject: ");
-						if (calletot_getTextObj.IsValid) {
-							tmp_Str1 = this.getTextValue(ref TrAct, calletot_getTextObj);
+						var tmp_TextObjId = this.getTextObj(ref tmp_Ed, "Select 1st TextObject: ");
+						if (tmp_TextObjId.IsValid) {
+							tmp_Str1 = this.getTextValue(ref TrAct, tmp_TextObjId);
 						} else {
 							is_tool_activ = false;
 						}
 					}
 					if (is_tool_activ)	{
 						tmp_Ed = AcadDoc.Editor;
-						var calletot_getTextObj = this.getTextObj(ref tmp_Ed, "Select 2nd TextObject: ");
-						if (calletot_getTextObj.IsValid) {
-							tmp_Str2 = this.getTextValue(ref TrAct, calletot_getTextObj);
+						var tmp_TextObjId = this.getTextObj(ref tmp_Ed, "Select 2nd TextObject: ");
+						if (tmp_TextObjId.IsValid) {
+							tmp_Str2 = this.getTextValue(ref TrAct, tmp_TextObjId);
 						} else {
 							is_tool_activ = false;
 						}
@@ -144,9 +144,9 @@ namespace ElviNor.XDataToOutline
 					Editor tmp_Ed;
 					if (is_tool_activ) {
 						tmp_Ed = AcadDoc.Editor;
-						var calletot_getBlRefObj = this.getBlRefObj(ref tmp_Ed, "Select BlockObject: ");
-						if (calletot_getBlRefObj.IsValid) {
-							is_tool_activ = this.getAttValues(ref TrAct, calletot_getBlRefObj, ref tmp_Str1, ref tmp_Str2);
+						var tmp_BlRefObjId = this.getBlRefObj(ref tmp_Ed, "Select BlockObject: ");
+						if (tmp_BlRefObjId.IsValid) {
+							is_tool_activ = this.getAttValues(ref TrAct, tmp_BlRefObjId, ref tmp_Str1, ref tmp_Str2);
 						} else {
 							is_tool_activ = false;
 						}
