@@ -246,9 +246,8 @@ namespace ElviNor.XDataToOutline
 						}
 					}
 					List<BlockReference> lstBlRefs = new List<BlockReference>();
-					foreach (var tmp_objs2fix_loopVariable in tmp_objs2fix)
+					foreach (var tmp_objs2fix_Obj in tmp_objs2fix)
 					{
-						var tmp_objs2fix_Obj = tmp_objs2fix_loopVariable;
 						var tmp_BlRef = (BlockReference)(TrAct.GetObject(tmp_objs2fix_Obj, OpenMode.ForRead));
 						lstBlRefs.Add(tmp_BlRef);
 					}
@@ -365,8 +364,7 @@ namespace ElviNor.XDataToOutline
 				PromptEntityResult tmp_SelectedRes = AcadDocED.GetEntity(tmp_SelOpt);
 				if (tmp_SelectedRes.Status == PromptStatus.OK)
 					ret = tmp_SelectedRes.ObjectId;
-			} catch (System.Exception exc) {
-				var ex = exc;
+			} catch (System.Exception ex) {
 				string argStr = "function cancelled: " + "\r\n" + ex.StackTrace + "\r\n" + ex.Message;
 				addErrMsg(ref argStr);
 			}
@@ -388,8 +386,7 @@ namespace ElviNor.XDataToOutline
 				PromptEntityResult tmp_SelectedRes = AcadDocED.GetEntity(tmp_SelOpt);
 				if (tmp_SelectedRes.Status == PromptStatus.OK)
 					ret = tmp_SelectedRes.ObjectId;
-			} catch (System.Exception exc) {
-				var ex = exc;
+			} catch (System.Exception ex) {
 				string argStr = "function cancelled: " + "\r\n" + ex.StackTrace + "\r\n" + ex.Message;
 				addErrMsg(ref argStr);
 			}
@@ -408,8 +405,7 @@ namespace ElviNor.XDataToOutline
 				PromptEntityResult tmp_SelectedRes = AcadDocED.GetEntity(tmp_SelOpt);
 				if (tmp_SelectedRes.Status == PromptStatus.OK)
 					ret = tmp_SelectedRes.ObjectId;
-			} catch (System.Exception exc) {
-				var ex = exc;
+			} catch (System.Exception ex) {
 				string argStr = "function cancelled: " + "\r\n" + ex.StackTrace + "\r\n" + ex.Message;
 				addErrMsg(ref argStr);
 			}
@@ -476,17 +472,14 @@ namespace ElviNor.XDataToOutline
 		{
 			// BlockReference
 			var tmp_BlRef = (BlockReference)(TrAct.GetObject(BlRefObjID, OpenMode.ForRead));
-			//  ObjectId
-			ObjectId tmp_ObjID = default(ObjectId);
 			// AttributeReference
 			AttributeReference tmp_Att;
 			string tmp_AttTag;
 			string ErrMsg;
 			bool ret = false;
 			if (tmp_BlRef.AttributeCollection != null && tmp_BlRef.AttributeCollection.Count > 0) {
-				foreach (ObjectId tmp_ObjID_loopVariable in tmp_BlRef.AttributeCollection)
+				foreach (ObjectId tmp_ObjID in tmp_BlRef.AttributeCollection)
 				{
-					tmp_ObjID = tmp_ObjID_loopVariable;
 					tmp_Att = (AttributeReference)(TrAct.GetObject(tmp_ObjID, OpenMode.ForRead));
 					tmp_AttTag = tmp_Att.Tag.ToUpper();
 					if (Operators.CompareString(tmp_AttTag, pAttTag1, false) == 0) {
@@ -539,8 +532,7 @@ namespace ElviNor.XDataToOutline
 					RATbl.Add(RATblRec);
 					TrAct.TransactionManager.AddNewlyCreatedDBObject(RATblRec, true);
 				}
-			} catch (System.Exception exc) {
-				var ex = exc;
+			} catch (System.Exception ex) {
 				string argStr = "function cancelled: " + "\r\n" + ex.StackTrace + "\r\n" + ex.Message;
 				addErrMsg(ref argStr);
 				ret = false;
