@@ -85,8 +85,7 @@ namespace ElviNor.XDataToOutline
 						if (this.assignXData(ref TrAct, tmp_Obj1Id, pEEDAppName, tmp_Str1, tmp_Str2)) {
 							TrAct.Commit();
 						} else {
-							var argStr = "EED not assigned";
-							this.addErrMsg(ref argStr);
+							this.addErrMsg("EED not assigned");
 							is_tool_activ = false;
 						}
 					}
@@ -96,8 +95,7 @@ namespace ElviNor.XDataToOutline
 			}
 			catch (System.Exception ex)
 			{
-				var argStr1 = "Unknown error occured" + "\r\n" + ex.StackTrace + "\r\n" + ex.Message;
-				this.addErrMsg(ref argStr1);
+				this.addErrMsg("Unknown error occured" + "\r\n" + ex.StackTrace + "\r\n" + ex.Message);
 			}
 			finally
 			{
@@ -160,8 +158,7 @@ namespace ElviNor.XDataToOutline
 						if (this.assignXData(ref TrAct, tmp_Obj2Id, pEEDAppName, tmp_Str1, tmp_Str2)) {
 							TrAct.Commit();
 						} else	{
-							var argStr = "EED not assigned";
-							this.addErrMsg(ref argStr);
+							this.addErrMsg("EED not assigned");
 							is_tool_activ = false;
 						}
 					}
@@ -171,8 +168,7 @@ namespace ElviNor.XDataToOutline
 			}
 			catch (System.Exception ex)
 			{
-				var argStr1 = "Unknown error occured" + "\r\n" + ex.StackTrace + "\r\n" + ex.Message;
-				this.addErrMsg(ref argStr1);
+				this.addErrMsg("Unknown error occured" + "\r\n" + ex.StackTrace + "\r\n" + ex.Message);
 			}
 			finally
 			{
@@ -215,8 +211,7 @@ namespace ElviNor.XDataToOutline
 					tmp_Ed = AcadDoc.Editor;
 					tmp_objs2fix = this.getSelection(ref tmp_Ed, "Select BlockObjects: ", "Remove BlockObjects: ", "INSERT", "");
 					if (tmp_objs2fix == null || tmp_objs2fix.Count() <= 0) {
-						var argStr = "No BlockObjects selected";
-						this.addErrMsg(ref argStr);
+						this.addErrMsg("No BlockObjects selected");
 						is_tool_activ = false;
 					}
 				}
@@ -224,8 +219,7 @@ namespace ElviNor.XDataToOutline
 					tmp_Ed = AcadDoc.Editor;
 					tmp_PLObjs = this.getSelection(ref tmp_Ed, "Select Polylines: ", "Remove Polylines: ", "*POLYL*", "");
 					if (tmp_PLObjs == null || tmp_PLObjs.Count() <= 0) {
-						var argStr = "No Polylines selected";
-						this.addErrMsg(ref argStr);
+						this.addErrMsg("No Polylines selected");
 						is_tool_activ = false;
 					}
 				}
@@ -241,8 +235,7 @@ namespace ElviNor.XDataToOutline
 								val += pTolerance;
 							lstOutlines.Add(val, tmp_PLine);
 						} else {
-							var argStr = "Curve is not closed (Handle: &h" + Conversion.Hex(tmp_PLine.Handle.Value) + ")";
-							this.addErrMsg(ref argStr);
+							this.addErrMsg("Curve is not closed (Handle: &h" + Conversion.Hex(tmp_PLine.Handle.Value) + ")");
 						}
 					}
 					List<BlockReference> lstBlRefs = new List<BlockReference>();
@@ -290,8 +283,7 @@ namespace ElviNor.XDataToOutline
 								}
 							}
 						} else {
-							var argStr1 = "Curve has problems with area-calculation, so not handled (Handle: &h" + Conversion.Hex(tmp_PLine.Handle.Value) + ")";
-							this.addErrMsg(ref argStr1);
+							this.addErrMsg("Curve has problems with area-calculation, so not handled (Handle: &h" + Conversion.Hex(tmp_PLine.Handle.Value) + ")");
 						}
 						if (!PLSet) {
 							if (!tmp_PLine.IsWriteEnabled)
@@ -320,8 +312,7 @@ namespace ElviNor.XDataToOutline
 			}
 			catch (System.Exception ex)
 			{
-				var argStr2 = "Unknown error occured" + "\r\n" + ex.StackTrace + "\r\n" + ex.Message;
-				this.addErrMsg(ref argStr2);
+				this.addErrMsg("Unknown error occured" + "\r\n" + ex.StackTrace + "\r\n" + ex.Message);
 			}
 			finally
 			{
@@ -365,8 +356,7 @@ namespace ElviNor.XDataToOutline
 				if (tmp_SelectedRes.Status == PromptStatus.OK)
 					ret = tmp_SelectedRes.ObjectId;
 			} catch (System.Exception ex) {
-				string argStr = "function cancelled: " + "\r\n" + ex.StackTrace + "\r\n" + ex.Message;
-				addErrMsg(ref argStr);
+				addErrMsg("function cancelled: " + "\r\n" + ex.StackTrace + "\r\n" + ex.Message);
 			}
 			return ret;
 		}
@@ -387,8 +377,7 @@ namespace ElviNor.XDataToOutline
 				if (tmp_SelectedRes.Status == PromptStatus.OK)
 					ret = tmp_SelectedRes.ObjectId;
 			} catch (System.Exception ex) {
-				string argStr = "function cancelled: " + "\r\n" + ex.StackTrace + "\r\n" + ex.Message;
-				addErrMsg(ref argStr);
+				addErrMsg("function cancelled: " + "\r\n" + ex.StackTrace + "\r\n" + ex.Message);
 			}
 			return ret;
 		}
@@ -406,8 +395,7 @@ namespace ElviNor.XDataToOutline
 				if (tmp_SelectedRes.Status == PromptStatus.OK)
 					ret = tmp_SelectedRes.ObjectId;
 			} catch (System.Exception ex) {
-				string argStr = "function cancelled: " + "\r\n" + ex.StackTrace + "\r\n" + ex.Message;
-				addErrMsg(ref argStr);
+				addErrMsg("function cancelled: " + "\r\n" + ex.StackTrace + "\r\n" + ex.Message);
 			}
 			return ret;
 		}
@@ -475,7 +463,6 @@ namespace ElviNor.XDataToOutline
 			// AttributeReference
 			AttributeReference tmp_Att;
 			string tmp_AttTag;
-			string ErrMsg;
 			bool ret = false;
 			if (tmp_BlRef.AttributeCollection != null && tmp_BlRef.AttributeCollection.Count > 0) {
 				foreach (ObjectId tmp_ObjID in tmp_BlRef.AttributeCollection)
@@ -494,8 +481,7 @@ namespace ElviNor.XDataToOutline
 				}
 			}
 			if (!ret) {
-				ErrMsg = "Selected Block has not all attributes necessary for XData-handling (CONTRACT_OWNER, TRACT_NUMBER)";
-				addErrMsg(ref ErrMsg);
+				addErrMsg("Selected Block has not all attributes necessary for XData-handling (CONTRACT_OWNER, TRACT_NUMBER)");
 			}
 			return ret;
 		}
@@ -533,8 +519,7 @@ namespace ElviNor.XDataToOutline
 					TrAct.TransactionManager.AddNewlyCreatedDBObject(RATblRec, true);
 				}
 			} catch (System.Exception ex) {
-				string argStr = "function cancelled: " + "\r\n" + ex.StackTrace + "\r\n" + ex.Message;
-				addErrMsg(ref argStr);
+				addErrMsg("function cancelled: " + "\r\n" + ex.StackTrace + "\r\n" + ex.Message);
 				ret = false;
 			}
 			return ret;
@@ -548,7 +533,7 @@ namespace ElviNor.XDataToOutline
 			pErrMsgStr = "";
 		}
 
-		private void addErrMsg(ref string Str)
+		private void addErrMsg(string Str)
 		{
 			pErrMsgStr = pErrMsgStr + Str + "\r\n";
 		}
