@@ -9,7 +9,7 @@ namespace ElviNor.XDataToOutline
 {
     public class LoadMain
     {
-        static void sendMessage(ref string MsgStr)
+        static void sendMessage(string MsgStr)
         {
             if (Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument != null)
                 Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Editor.WriteMessage(MsgStr);
@@ -18,15 +18,14 @@ namespace ElviNor.XDataToOutline
         {
             public void Initialize()
             {
-                string MsgStr;
-                MsgStr = "\r\n***************************************************"; sendMessage(ref MsgStr);
-                MsgStr = "\r\n* ElviNor.XDataToOutline .....loaded              *"; sendMessage(ref MsgStr);
-                MsgStr = "\r\n***************************************************"; sendMessage(ref MsgStr);
+                sendMessage("\r\n***************************************************");
+                sendMessage("\r\n* ElviNor.XDataToOutline .....loaded              *");
+                sendMessage("\r\n***************************************************");
 
-                MsgStr = "\r\n* available commands are:                         *"; sendMessage(ref MsgStr);
-                MsgStr = "\r\n*             ElviNor_ShowForm_XD                 *"; sendMessage(ref MsgStr);
+                sendMessage("\r\n* available commands are:                         *");
+                sendMessage("\r\n*             ElviNor_ShowForm_XD                 *");
 
-                MsgStr = "\r\n***************************************************"; sendMessage(ref MsgStr);
+                sendMessage("\r\n***************************************************");
             }
 
             public void Terminate()
