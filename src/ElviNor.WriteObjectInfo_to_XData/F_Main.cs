@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
 using System.Windows.Forms;
 
 using Autodesk.AutoCAD.ApplicationServices;
@@ -254,9 +253,9 @@ namespace ElviNor.XDataToOutline
 						tmp_MPolyg = new MPolygon();
 						string tmp_PLType;
 						tmp_PLType = tmp_PLine.GetType().Name;
-						if (Operators.CompareString(tmp_PLType, typeof(Polyline).Name, false) == 0)
+						if (tmp_PLType == typeof(Polyline).Name)
 							tmp_MPolyg.AppendLoopFromBoundary((Polyline)tmp_PLine, true, pTolerance);
-						else if (Operators.CompareString(tmp_PLType, typeof(Polyline2d).Name, false) == 0)
+						else if (tmp_PLType == typeof(Polyline2d).Name)
 							tmp_MPolyg.AppendLoopFromBoundary((Polyline2d)tmp_PLine, true, pTolerance);
 						bool PLSet = false;
 						if (Math.Abs(Math.Abs(tmp_MPolyg.Area) - Math.Abs(tmp_PLine.Area)) < pTolerance) {
@@ -448,9 +447,9 @@ namespace ElviNor.XDataToOutline
 			string ret = "";
 			tmp_Obj = TrAct.GetObject(TxtObjID, OpenMode.ForRead);
 			var objType = tmp_Obj.GetType().Name;
-			if (Operators.CompareString(objType, typeof(DBText).Name, false) == 0)
+			if (objType == typeof(DBText).Name)
 				ret = ((DBText)tmp_Obj).TextString;
-			else if (Operators.CompareString(objType, typeof(MText).Name, false) == 0)
+			else if (objType == typeof(MText).Name)
 				ret = ((MText)tmp_Obj).Contents;
 			return ret;
 		}
@@ -469,9 +468,9 @@ namespace ElviNor.XDataToOutline
 				{
 					tmp_Att = (AttributeReference)(TrAct.GetObject(tmp_ObjID, OpenMode.ForRead));
 					tmp_AttTag = tmp_Att.Tag.ToUpper();
-					if (Operators.CompareString(tmp_AttTag, pAttTag1, false) == 0) {
+					if (tmp_AttTag == pAttTag1) {
 						RetStr1 = tmp_Att.TextString;
-					} else if (Operators.CompareString(tmp_AttTag, pAttTag2, false) == 0) {
+					} else if (tmp_AttTag == pAttTag2) {
 						RetStr2 = tmp_Att.TextString;
 					}
 					if (RetStr1.Trim().Length > 0 && RetStr2.Trim().Length > 0) {

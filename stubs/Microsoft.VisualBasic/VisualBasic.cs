@@ -1,7 +1,6 @@
 // Replacement for the .NET Framework's Visual Basic runtime (Microsoft.VisualBasic), which Mono
 // on Debian lacks: only the members that the plug-in calls.
 using System;
-using System.Globalization;
 using System.Windows.Forms;
 
 namespace Microsoft.VisualBasic
@@ -33,15 +32,5 @@ namespace Microsoft.VisualBasic.CompilerServices
 	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class DesignerGeneratedAttribute : Attribute
 	{
-	}
-
-	public static class Operators
-	{
-		public static int CompareString(string Left, string Right, bool TextCompare)
-		{
-			if (TextCompare)
-				return Math.Sign(CultureInfo.CurrentCulture.CompareInfo.Compare(Left ?? "", Right ?? "", CompareOptions.IgnoreCase | CompareOptions.IgnoreKanaType | CompareOptions.IgnoreWidth));
-			return Math.Sign(string.CompareOrdinal(Left ?? "", Right ?? ""));
-		}
 	}
 }
