@@ -492,7 +492,7 @@ namespace ElviNor.XDataToOutline
 			Database tmp_DB = DestObjID.Database;
 			if (regAppName(ref tmp_DB, ref TrAct, EEDAppName)) {
 				var tmp_Obj = TrAct.GetObject(DestObjID, OpenMode.ForWrite);
-				var tmp_rbXData = new ResultBuffer(new Autodesk.AutoCAD.DatabaseServices.TypedValue[] { });
+				var tmp_rbXData = new ResultBuffer();
 				tmp_rbXData.Add(new TypedValue((int)(DxfCode.ExtendedDataRegAppName), EEDAppName));
 				tmp_rbXData.Add(new TypedValue((int)(DxfCode.ExtendedDataAsciiString), Str1));
 				tmp_rbXData.Add(new TypedValue((int)(DxfCode.ExtendedDataAsciiString), Str2));
